@@ -68,9 +68,9 @@ namespace Api
 		/// <returns>True if the signature is valid and the message is not too old, false otherwise.</returns>
 		public bool IsSignatureValid(Server server, uint maxAge = 300)
 		{
-			// A null Signature never equals the computed Base64 string, so an unsigned message
-			// always fails.
-			bool isCorrect = (Signature == ComputeHmacSha256(Message + Timestamp.ToString(), server.Key));
+			// An unsigned message always fails. The bytes are compared in constant time, so the
+			// time taken does not tell how much of a forged signature matches.
+			bool isCorrect = Signature != null && CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(Signature), Encoding.UTF8.GetBytes(ComputeHmacSha256(Message + Timestamp.ToString(), server.Key)));
 
 			uint now = GetTimestamp();
 			// Takes the absolute difference in unsigned arithmetic, so a timestamp ahead of the
