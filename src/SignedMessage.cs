@@ -43,8 +43,8 @@ namespace Api
 		/// <returns>The signature of the message.</returns>
 		public string Sign(string key)
 		{
-			// The timestamp is appended as decimal text with no separator, so "ab" at 12 and "a"
-			// at "b12" would hash the same input. Verification must build the string the same way.
+			// The timestamp is appended as decimal text with no separator, so "ab" at 12 and "ab1"
+			// at 2 would hash the same input. Verification must build the string the same way.
 			Signature = ComputeHmacSha256(Message + Timestamp.ToString(), key);
 
 			return Signature;
